@@ -9,7 +9,11 @@ cd "$(dirname "$0")/.."
 if ! command -v pg_ctlcluster >/dev/null || [ ! -d /etc/postgresql/15/main ]; then
   apt-get update -q && DEBIAN_FRONTEND=noninteractive apt-get install -y -q postgresql
 fi
-pg_ctlcluster 15 main status >/dev/null 2>&1 || pg_ctlcluster 15 main start
+# Vale o servidor que responde: o postmaster.pid de uma parada abrupta pode citar um processo vivo qualquer.
+if ! pg_isready -q; then
+  rm -f /var/lib/postgresql/15/main/postmaster.pid
+  pg_ctlcluster 15 main start
+fi
 
 comoPostgres() { (cd / && runuser -u postgres -- "$@"); }
 comoPostgres psql -tAc "SELECT 1 FROM pg_roles WHERE rolname = 'sigep'" | grep -q 1 ||
