@@ -9,9 +9,9 @@ cd "$(dirname "$0")/.."
 if ! command -v pg_ctlcluster >/dev/null || [ ! -d /etc/postgresql/15/main ]; then
   apt-get update -q && DEBIAN_FRONTEND=noninteractive apt-get install -y -q postgresql
 fi
-# Vale o servidor que responde: o postmaster.pid de uma parada abrupta pode citar um processo vivo qualquer.
+# Vale o servidor que responde: o postmaster.pid e o .lock do socket de uma parada abrupta podem citar um processo vivo qualquer.
 if ! pg_isready -q; then
-  rm -f /var/lib/postgresql/15/main/postmaster.pid
+  rm -f /var/lib/postgresql/15/main/postmaster.pid /var/run/postgresql/.s.PGSQL.5432 /var/run/postgresql/.s.PGSQL.5432.lock
   pg_ctlcluster 15 main start
 fi
 
