@@ -19,13 +19,14 @@ namespace Sigep_Manager.Tests
             Erro myErro;
             Encomenda enc = new Encomenda(1, "SE123BR", "123.456.789-01", "João da Silva", "joao@exemplo.com.br", "Recepção", "João",
                                           "01310-100", "Av. Paulista", "1000", "Sala 3", "Bela Vista", "São Paulo", "(11) 3333-4444",
-                                          "(11) 98765-4321", "", 7, out myErro);
+                                          "(11) 98765-4321", "(11) 3333-5555", 7, out myErro);
 
             Assert.Equal(0, myErro.QtdeErros);
             Assert.Equal("", myErro.Erros);
             Assert.Equal("123.456.789-01", enc.CPF_CNPJ);
             Assert.Equal("01310-100", enc.CEP);
             Assert.Equal("(11) 98765-4321", enc.Celular);
+            Assert.Equal("(11) 3333-5555", enc.Fax);
             Assert.Equal(-1, enc.IdEndereco);
             Assert.Equal(-1, enc.IdContato);
         }

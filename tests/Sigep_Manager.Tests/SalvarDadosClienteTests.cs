@@ -81,6 +81,15 @@ namespace Sigep_Manager.Tests
             Assert.Equal(0L, Consulta("SELECT count(*) FROM Clt_cadContatos WHERE IdCliente = 9301"));
             Assert.Equal(0L, Consulta("SELECT count(*) FROM Clt_CadEnderecos WHERE IdCliente = 9301"));
             Assert.Equal("Antigo", Consulta("SELECT Nome FROM Clt_cadCliente WHERE IdCliente = 9301"));
+
+            // Um telefone curto demais não é guardado (fica nulo): o SAVE falha fora do banco e também desfaz tudo.
+            Erro myErro;
+            Encomenda telefoneCurto = new Encomenda(1, "SE123BR", "", "Maria", "", "", "Maria", "01310-100", "Av. Paulista", "1000",
+                                                    "", "", "São Paulo", "3333", "", "", 9301, out myErro);
+
+            Assert.False(Salva(EncomendaTests.Nova(9301, -1, -1, "Maria"), telefoneCurto));
+
+            Assert.Equal(0L, Consulta("SELECT count(*) FROM Clt_CadEnderecos WHERE IdCliente = 9301"));
         }
     }
 }

@@ -1028,7 +1028,7 @@ namespace JalnoVo
             double outFax;
             if (double.TryParse(fax, out outFax) || fax == "")
             {
-                if (fax.Count() == 12 || fax.Length == 0)
+                if (fax.Count() == 11 || fax.Count() == 10 || fax.Length == 0)
                 {
                     result = true;
                 }

@@ -35,15 +35,15 @@ namespace JalnoVo
                         {
                             myManager.MyDBAccess.ExecCmd("UPDATE Clt_cadContatos " +
                                                          "SET Nome = '" + encAux.Contato.ToString().Replace("'", "''") + "', " +
-                                                            "Telefone='" + encAux.Telefone.ToString() + "', " +
+                                                            "Telefone=@p0, " +
                                                             "Email='" + encAux.Email.ToString().Replace("'", "''") + "' " +
-                                                         "WHERE IdContato = " + encAux.IdContato);
+                                                         "WHERE IdContato = " + encAux.IdContato, encAux.Telefone.ToString());
                         }
                         else
                         {
                             myManager.MyDBAccess.ExecCmd("INSERT INTO Clt_cadContatos " +
                                                             "(IdCliente, Nome, Telefone, Email) " +
-                                                            "VALUES(" + encAux.IdCliente.ToString() + ",'" + encAux.Contato.ToString().Replace("'", "''") + "','" + encAux.Telefone.ToString() + "','" + encAux.Email.ToString().Replace("'", "''") + "')");
+                                                            "VALUES(" + encAux.IdCliente.ToString() + ",'" + encAux.Contato.ToString().Replace("'", "''") + "',@p0,'" + encAux.Email.ToString().Replace("'", "''") + "')", encAux.Telefone.ToString());
                         }
                     }
                     
@@ -51,19 +51,19 @@ namespace JalnoVo
                     if (encAux.IdEndereco > 0)//Se existir Id, atualiza se não insere novo
                     {
                         myManager.MyDBAccess.ExecCmd("UPDATE Clt_CadEnderecos " +
-                                                                "SET CEP = '" + encAux.CEP.ToString() + "', " +
+                                                                "SET CEP = @p0, " +
                                                                     "Endereco = '" + encAux.Logradouro.ToString().Replace("'", "''") + "', " +
                                                                     "Numero = '" + encAux.Numero.ToString().Replace("'", "''") + "', " +
                                                                     "Complemento = '" + encAux.Complemento.ToString().Replace("'", "''") + "', " +
                                                                     "Bairro = '" + encAux.Bairro.ToString().Replace("'", "''") + "', " +
                                                                     "Cidade = '" + encAux.Cidade.ToString().Replace("'", "''") + "' " +
-                                                                "WHERE IdEndereco = " + encAux.IdEndereco);
+                                                                "WHERE IdEndereco = " + encAux.IdEndereco, encAux.CEP.ToString());
                     }
                     else
                     {
                         myManager.MyDBAccess.ExecCmd("INSERT INTO Clt_CadEnderecos " +
                                                                 "(IdCliente, IdDescricaoEndereco, CEP, Endereco, Numero, Complemento,Bairro, Cidade) " +
-                                                            "VALUES(" + encAux.IdCliente.ToString() + ",5,'" + encAux.CEP.ToString() + "','" + encAux.Logradouro.ToString().Replace("'", "''") + "','" + encAux.Numero.ToString().Replace("'", "''") + "','" + encAux.Complemento.ToString().Replace("'", "''") + "','" + encAux.Bairro.ToString().Replace("'", "''") + "','" + encAux.Cidade.ToString().Replace("'", "''") + "')");
+                                                            "VALUES(" + encAux.IdCliente.ToString() + ",5,@p0,'" + encAux.Logradouro.ToString().Replace("'", "''") + "','" + encAux.Numero.ToString().Replace("'", "''") + "','" + encAux.Complemento.ToString().Replace("'", "''") + "','" + encAux.Bairro.ToString().Replace("'", "''") + "','" + encAux.Cidade.ToString().Replace("'", "''") + "')", encAux.CEP.ToString());
                     }
 
                     //Update Cliente
@@ -75,7 +75,7 @@ namespace JalnoVo
                 myManager.MyDBAccess.CommitTransaction();
                 return true;
             }
-            catch (InvalidOperationException)
+            catch (Exception)
             {
                 myManager.MyDBAccess.UnCommitTransaction();
                 return false;

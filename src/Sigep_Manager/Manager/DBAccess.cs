@@ -35,15 +35,23 @@ namespace Manager
         /// <summary>
         /// Executa o comando dentro da transação aberta.
         /// </summary>
-        /// <param name="comando">Comando SQL</param>
+        /// <param name="comando">Comando SQL; @p0, @p1... marcam os valores</param>
+        /// <param name="valores">Valores dos parâmetros @p0, @p1..., na ordem</param>
         /// <exception cref="InvalidOperationException">O banco de dados recusou o comando</exception>
-        public void ExecCmd(string comando)
+        public void ExecCmd(string comando, params object[] valores)
         {
             #region Lógica
             using (DbCommand myCommand = myConnection.CreateCommand())
             {
                 myCommand.Transaction = myTransaction;
                 myCommand.CommandText = comando;
+                for (int i = 0; i < valores.Length; i++)
+                {
+                    DbParameter myParameter = myCommand.CreateParameter();
+                    myParameter.ParameterName = "@p" + i;
+                    myParameter.Value = valores[i];
+                    myCommand.Parameters.Add(myParameter);
+                }
                 try
                 {
                     myCommand.ExecuteNonQuery();
@@ -66,7 +74,7 @@ namespace Manager
         public void UnCommitTransaction()
         {
             #region Lógica
-            myTransaction.Rollback();
+            myTransaction?.Rollback();
             #endregion
         }
         #endregion
