@@ -29,21 +29,21 @@ namespace JalnoVo
                 myManager.MyDBAccess.BeginTransaction();
                 foreach (Encomenda encAux in listaEncomendas)
                 {
-                    if ((encAux.Contato.ToString().Length > 0) && (encAux.Telefone.ToString().Length > 0))
+                    if ((encAux.Contato.Length > 0) && (encAux.Telefone.Length > 0))
                     {
                         if (encAux.IdContato > 0)
                         {
                             myManager.MyDBAccess.ExecCmd("UPDATE Clt_cadContatos " +
-                                                         "SET Nome = '" + encAux.Contato.ToString().Replace("'", "''") + "', " +
+                                                         "SET Nome = '" + encAux.Contato.Replace("'", "''") + "', " +
                                                             "Telefone=@p0, " +
-                                                            "Email='" + encAux.Email.ToString().Replace("'", "''") + "' " +
-                                                         "WHERE IdContato = " + encAux.IdContato, encAux.Telefone.ToString());
+                                                            "Email='" + encAux.Email.Replace("'", "''") + "' " +
+                                                         "WHERE IdContato = " + encAux.IdContato, encAux.Telefone);
                         }
                         else
                         {
                             myManager.MyDBAccess.ExecCmd("INSERT INTO Clt_cadContatos " +
                                                             "(IdCliente, Nome, Telefone, Email) " +
-                                                            "VALUES(" + encAux.IdCliente.ToString() + ",'" + encAux.Contato.ToString().Replace("'", "''") + "',@p0,'" + encAux.Email.ToString().Replace("'", "''") + "')", encAux.Telefone.ToString());
+                                                            "VALUES(" + encAux.IdCliente.ToString() + ",'" + encAux.Contato.Replace("'", "''") + "',@p0,'" + encAux.Email.Replace("'", "''") + "')", encAux.Telefone);
                         }
                     }
                     
@@ -52,24 +52,24 @@ namespace JalnoVo
                     {
                         myManager.MyDBAccess.ExecCmd("UPDATE Clt_CadEnderecos " +
                                                                 "SET CEP = @p0, " +
-                                                                    "Endereco = '" + encAux.Logradouro.ToString().Replace("'", "''") + "', " +
-                                                                    "Numero = '" + encAux.Numero.ToString().Replace("'", "''") + "', " +
-                                                                    "Complemento = '" + encAux.Complemento.ToString().Replace("'", "''") + "', " +
-                                                                    "Bairro = '" + encAux.Bairro.ToString().Replace("'", "''") + "', " +
-                                                                    "Cidade = '" + encAux.Cidade.ToString().Replace("'", "''") + "' " +
-                                                                "WHERE IdEndereco = " + encAux.IdEndereco, encAux.CEP.ToString());
+                                                                    "Endereco = '" + encAux.Logradouro.Replace("'", "''") + "', " +
+                                                                    "Numero = '" + encAux.Numero.Replace("'", "''") + "', " +
+                                                                    "Complemento = '" + encAux.Complemento.Replace("'", "''") + "', " +
+                                                                    "Bairro = '" + encAux.Bairro.Replace("'", "''") + "', " +
+                                                                    "Cidade = '" + encAux.Cidade.Replace("'", "''") + "' " +
+                                                                "WHERE IdEndereco = " + encAux.IdEndereco, encAux.CEP);
                     }
                     else
                     {
                         myManager.MyDBAccess.ExecCmd("INSERT INTO Clt_CadEnderecos " +
                                                                 "(IdCliente, IdDescricaoEndereco, CEP, Endereco, Numero, Complemento,Bairro, Cidade) " +
-                                                            "VALUES(" + encAux.IdCliente.ToString() + ",5,@p0,'" + encAux.Logradouro.ToString().Replace("'", "''") + "','" + encAux.Numero.ToString().Replace("'", "''") + "','" + encAux.Complemento.ToString().Replace("'", "''") + "','" + encAux.Bairro.ToString().Replace("'", "''") + "','" + encAux.Cidade.ToString().Replace("'", "''") + "')", encAux.CEP.ToString());
+                                                            "VALUES(" + encAux.IdCliente.ToString() + ",5,@p0,'" + encAux.Logradouro.Replace("'", "''") + "','" + encAux.Numero.Replace("'", "''") + "','" + encAux.Complemento.Replace("'", "''") + "','" + encAux.Bairro.Replace("'", "''") + "','" + encAux.Cidade.Replace("'", "''") + "')", encAux.CEP);
                     }
 
                     //Update Cliente
                     if (encAux.IdCliente > 0) myManager.MyDBAccess.ExecCmd("UPDATE Clt_cadCliente " +
-                                                           "SET Nome = '" + encAux.Nome.ToString().Replace("'", "''") + "', " +
-                                                              "CPF = '" + encAux.CPF_CNPJ.ToString().Replace("'", "''") +
+                                                           "SET Nome = '" + encAux.Nome.Replace("'", "''") + "', " +
+                                                              "CPF = '" + encAux.CPF_CNPJ.Replace("'", "''") +
                                                            "' WHERE IdCliente=" + encAux.IdCliente);
                 }
                 myManager.MyDBAccess.CommitTransaction();
