@@ -1050,7 +1050,7 @@ namespace JalnoVo
             {
                 if (emailaddress.Contains(" ")) return false;
 
-                System.Net.Mail.MailAddress m = new System.Net.Mail.MailAddress(emailaddress);
+                new System.Net.Mail.MailAddress(emailaddress);
                 return true;
             }
             catch (FormatException)
